@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BackgroundClick : MonoBehaviour {
+	
+	void OnPress( bool isPressed ) 
+	{
+		if (isPressed) {
+			LoginManager.Instance.HideRegister();
+		}
+	}
+}
