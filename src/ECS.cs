@@ -69,14 +69,6 @@ public enum SupporterType
     Six
 }
 
-public enum AnswerType
-{
-    A,
-    B,
-    C,
-    D
-}
-
 public enum EffectName
 {
     Firework,

@@ -253,6 +253,7 @@ public class HttpRequest : MonoBehaviour {
 		WWWForm form = new WWWForm();
 		form.AddField("hashKey", hashKey);
 		form.AddField("action", "get");
+		form.AddField("uid", uid);
 		
         WWW www = new WWW(userURL, form);
 		yield return www;
