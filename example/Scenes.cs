@@ -95,12 +95,14 @@ public static class Scenes
 		}
 
 		Supporters supporters = game.supporters = Add<Supporters>("Supporters", board);
-		CallSupporters callSupporters = game.callSupporters = Add<CallSupporters>("CallSupporters", board);
 		for (int i = 0; i < 6; i++) {
 			Button<SupporterButton>("Advisor" + (i + 1), supporters.gameObject, "advisor" + (i + 1)).type = (SupporterType)i;
-			Button<CallSupporterButton>("Friend" + (i + 1), callSupporters.gameObject, "friend" + (i + 1)).type = (SupporterType)i;
 		}
 		supporters.choosenAvatars = Slots(supporters.gameObject, 3, out supporters.choosenAnswers);
+		CallSupporters callSupporters = game.callSupporters = Add<CallSupporters>("CallSupporters", board);
+		for (int i = 0; i < 6; i++) {
+			Button<CallSupporterButton>("Friend" + (i + 1), callSupporters.gameObject, "friend" + (i + 1)).type = (SupporterType)i;
+		}
 		callSupporters.choosenAvatars = Slots(callSupporters.gameObject, 1, out callSupporters.choosenAnswers);
 
 		EffectManager effects = Add<EffectManager>("Effects");
