@@ -22,6 +22,7 @@ public class LoginTests : GameTest
 	public void RegisterChecksItsFieldsThenTheStoredEmailLogsIn()
 	{
 		Press("Login");
+		Assert.True(Shown("RegisterPanel"));
 		Press("Background");
 		Assert.False(Shown("RegisterPanel"));
 		Register("carol.example.com");
