@@ -8,12 +8,14 @@ using UnityEngine;
 
 public static class Program
 {
+	private const string Usage = "commands: press NAME, type NAME TEXT, wait SECONDS, quit";
+
 	public static void Main()
 	{
 		Scenes.Register();
 		Host.Start("Login");
 		Command("wait 0");
-		Console.WriteLine("commands: press NAME, type NAME TEXT, wait SECONDS, quit");
+		Console.WriteLine(Usage);
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
 			Command(line);
@@ -23,7 +25,10 @@ public static class Program
 	public static void Command(string line)
 	{
 		string[] words = line.Trim().Split(' ', 3);
-		GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+		if (words.Length < 2) {
+			words = new[] { "help", "" };
+		}
+		GameObject target = GameObject.Find(words[1]);
 		switch (words[0]) {
 		case "press":
 			if (target != null) {
@@ -39,7 +44,7 @@ public static class Program
 			Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 			break;
 		default:
-			Console.WriteLine("commands: press NAME, type NAME TEXT, wait SECONDS, quit");
+			Console.WriteLine(Usage);
 			return;
 		}
 		if (words[0] != "wait" && target == null) {
