@@ -127,6 +127,8 @@ public class HttpRequest : MonoBehaviour {
 		    listQuestionList.Add(questionListEntity);
 			callback(string.Empty, string.Empty, listQuestionList);
 			
+		} else {
+			LoadLocalData(callback);
 		}
 	}
 	

@@ -86,17 +86,14 @@ public class MusicEffect : MonoBehaviour {
 		{
 			return;	
 		}
-		if(audioSource.isPlaying)
+		audioSource.volume = volume/10;
+		if(music == false)
 		{
-			audioSource.volume = volume/10;
-			if(music == false)
-			{
-				audioSource.Pause();
-			}
-			else
-			{
-				return;
-			}		
+			audioSource.Pause();
+		}
+		else
+		{
+			audioSource.UnPause();
 		}
 		
 	}

@@ -248,17 +248,14 @@ public class SoundEffect : MonoBehaviour {
 		{
 			return;	
 		}
-		if(audioSource.isPlaying)
+		audioSource.volume = volume/10;
+		if(sound == false)
 		{
-			audioSource.volume = volume/10;
-			if(sound == false)
-			{
-				audioSource.Pause();
-			}
-			else
-			{
-				return;
-			}		
+			audioSource.Pause();
+		}
+		else
+		{
+			audioSource.UnPause();
 		}		
 	}
 }

@@ -27,7 +27,7 @@ public class User : MonoBehaviour {
 			name.text = user.userName.Substring(0, 15) + "...";
 		}
 		
-		score.text = (user.score * 1000).ToString("0,0") + " VND";
+		score.text = (user.score * 1000L).ToString("0,0") + " VND";
 		
     	StartCoroutine(OnLoadAvatar(user.avatar));
 	}
@@ -42,6 +42,7 @@ public class User : MonoBehaviour {
 	        	avatar.mainTexture = www.texture;
 				avatar.transform.localScale = new Vector3(80, 80, 1);
 			}
+			www.Dispose();
 			
 			avatar_loading.gameObject.SetActive(false);
 		}

@@ -9,6 +9,7 @@ public class Warning : MonoBehaviour {
 		gameObject.SetActive(true);
         // Snap to full opacity first so a repeated call restarts from visible.
         iTween.FadeTo(gameObject, 1.0f, 0.0f);
+		StopAllCoroutines();
 		StartCoroutine(Hide());
 	}
 	

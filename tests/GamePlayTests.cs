@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -32,6 +33,26 @@ public class LocalDataGameTests : GameTest
 		}
 		Answer(RightAnswer() == AnswerType.A ? AnswerType.B : AnswerType.A);
 		Assert.Equal("You won 2,000,000 VND", Text("Prize"));
+	}
+}
+
+public class RefusedQuestionsGameTests : GameTest
+{
+	public RefusedQuestionsGameTests() : base(true, Refusal()) { }
+
+	private static string Refusal()
+	{
+		string file = Path.GetTempFileName();
+		File.WriteAllText(file, "{\"result\": {\"code\": \"10001\"}, \"info\": {}}");
+		return file;
+	}
+
+	[Fact]
+	public void AServerThatRefusesGivesTheLocalQuestions()
+	{
+		Press("Guest");
+		Press("Start");
+		Assert.NotEqual("", Text("Question"));
 	}
 }
 

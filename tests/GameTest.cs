@@ -16,14 +16,14 @@ public abstract class GameTest : IDisposable
 	protected readonly StringWriter output = new StringWriter();
 	protected readonly GameServer server;
 
-	protected GameTest(bool serverUp = true)
+	protected GameTest(bool serverUp = true, string questions = "question_list.json")
 	{
 		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();
 		int port = ((IPEndPoint)free.LocalEndpoint).Port;
 		free.Stop();
 		if (serverUp) {
-			server = new GameServer(port, Path.Combine(AppContext.BaseDirectory, "question_list.json"));
+			server = new GameServer(port, Path.Combine(AppContext.BaseDirectory, questions));
 			server.Start();
 		}
 		Environment.SetEnvironmentVariable("QUIZ_SERVER", "http://127.0.0.1:" + port);

@@ -14,13 +14,13 @@ public class HighScoreTests : GameTest
 	public void TheTopThreeAndThePlayersOwnRowShow()
 	{
 		Seed("ann", 5000);
-		Seed("bob", 30000);
+		Seed("bob", 3000000);
 		Seed("cid", 12000);
 		Seed("dee", 100);
 		Register("ann@example.com");
 		Press("HighScore");
 		Assert.Equal(new[] { "bob", "cid", "ann" }, new[] { Text("Top1Name"), Text("Top2Name"), Text("Top3Name") });
-		Assert.Equal("30,000,000 VND", Text("Top1Score"));
+		Assert.Equal("3,000,000,000 VND", Text("Top1Score"));
 		Assert.Equal("5,000,000 VND", Text("PlayerScore"));
 		Assert.False(Shown("ScoreWarning"));
 	}

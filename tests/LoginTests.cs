@@ -19,6 +19,16 @@ public class LoginTests : GameTest
 	}
 
 	[Fact]
+	public void TheMusicTurnedOffComesBackOnAtTheNewVolume()
+	{
+		MusicEffect.TurnOnTurnOffMusic(false, 10);
+		Assert.False(MusicEffect.audioSource.isPlaying);
+		MusicEffect.TurnOnTurnOffMusic(true, 5);
+		Assert.True(MusicEffect.audioSource.isPlaying);
+		Assert.Equal(0.5f, MusicEffect.audioSource.volume);
+	}
+
+	[Fact]
 	public void RegisterChecksItsFieldsThenTheStoredEmailLogsIn()
 	{
 		Press("Login");

@@ -30,6 +30,14 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void TheSoundTurnedOffComesBackOnAtTheNewVolume()
+	{
+		SoundEffect.TurnOnTurnOffSound(false, 10);
+		SoundEffect.TurnOnTurnOffSound(true, 5);
+		Assert.Equal(0.5f, SoundEffect.audioSource.volume);
+	}
+
+	[Fact]
 	public void MoreGamesOpensEachGamesPage()
 	{
 		Press("MoreGame");
