@@ -7,7 +7,7 @@ using MiniJSON;
 
 public class HttpRequest : MonoBehaviour {
 	
-	public delegate void GetDataCallback(string errorCode, string errmsg, List<QuestionListEntity> questionListEtity);
+	public delegate void GetDataCallback(string errorCode, string errmsg, List<QuestionListEntity> questionListEntity);
 	public delegate void GetPlayerCallBack(string errorCode, string errmsg, UserInfo player);
 	public delegate void GetUsersCallBack(string errorCode, string errmsg, List<UserInfo> users);
 	
@@ -86,14 +86,14 @@ public class HttpRequest : MonoBehaviour {
 	{
 		IDictionary data = Json.Deserialize(response) as IDictionary;
 		IDictionary resultData = (IDictionary)data["result"];
-	    IDictionary newData = (IDictionary)data["info"];
+	    IDictionary infoData = (IDictionary)data["info"];
 		
 		if (resultData["code"].ToString() == "00000") {
 			List<QuestionListEntity> listQuestionList = new List<QuestionListEntity>();
 		    QuestionListEntity questionListEntity = new QuestionListEntity();
 		    
 		    questionListEntity = new QuestionListEntity();
-			IList questions = (IList)newData["questions"];
+			IList questions = (IList)infoData["questions"];
 		    foreach(IDictionary question in questions) {
 		    	QuestionEntity questionEntity = new QuestionEntity();
 		    	questionEntity.code = int.Parse(question["code"].ToString());
