@@ -92,7 +92,6 @@ public class HttpRequest : MonoBehaviour {
 			List<QuestionListEntity> listQuestionList = new List<QuestionListEntity>();
 		    QuestionListEntity questionListEntity = new QuestionListEntity();
 		    
-		    questionListEntity = new QuestionListEntity();
 			IList questions = (IList)infoData["questions"];
 		    foreach(IDictionary question in questions) {
 		    	QuestionEntity questionEntity = new QuestionEntity();
